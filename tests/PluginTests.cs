@@ -1,6 +1,9 @@
 using System.Reflection;
+using GameNetcodeStuff;
+using HarmonyLib;
 using LocalMoonListFix;
 using ShowMoonPriceLLL;
+using StoreRotationConfig.Patches;
 using Xunit;
 
 public class PluginTests
@@ -30,4 +33,17 @@ public class PluginTests
     [InlineData("abc", 3, " abc")]
     public void SafePadLeftAlwaysLeavesALeadingSpace(string value, int width, string expected) =>
         Assert.Equal(expected, Formatting.SafePadLeft(value, width));
+
+    [Fact]
+    public void StoreScrollPatchIsAppliedOnceAndScrollsByLines()
+    {
+        Wake(new LocalStoreScrollFix.Plugin());
+        Wake(new LocalStoreScrollFix.Plugin());
+        var original = AccessTools.Method(typeof(PlayerControllerB), "ScrollMouse_performed");
+        Assert.Single(Harmony.GetPatchInfo(original).Transpilers);
+
+        var player = new PlayerControllerB { terminalLines = 4 };
+        player.ScrollMouse_performed(-1f);
+        Assert.Equal(1f - TerminalScrollMousePatch.linesToScroll / 4f, player.terminalScrollPosition, 5);
+    }
 }
