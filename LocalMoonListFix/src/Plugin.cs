@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Reflection.Emit;
 using System.Text.RegularExpressions;
 using BepInEx;
 using HarmonyLib;
@@ -38,14 +39,14 @@ public sealed class Plugin : BaseUnityPlugin
             // SafePadLeft(string, int) takes the same two values, so swapping in a static call
             // keeps the stack balanced. Only the single-int overload is matched.
             if (il.Calls(padLeft))
-            { il.opcode = System.Reflection.Emit.OpCodes.Call; il.operand = AccessTools.Method(typeof(Formatting), nameof(Formatting.SafePadLeft)); }
+            { il.opcode = OpCodes.Call; il.operand = AccessTools.Method(typeof(Formatting), nameof(Formatting.SafePadLeft)); }
             // The call comes after the ldfld, so it takes the loaded riskLevel and pushes the
             // compacted one. This affects every read of that field in the method, not only reads
             // before PadLeft.
             yield return il;
             // ShowMoonPriceLLL may do moon.riskLevel.PadLeft(N). Normalize that call argument directly.
-            if (il.opcode == System.Reflection.Emit.OpCodes.Ldfld && il.operand is FieldInfo f && f.Name == "riskLevel" && f.FieldType == typeof(string))
-                yield return new CodeInstruction(System.Reflection.Emit.OpCodes.Call, AccessTools.Method(typeof(Formatting), nameof(Formatting.CompactRisk)));
+            if (il.opcode == OpCodes.Ldfld && il.operand is FieldInfo f && f.Name == "riskLevel" && f.FieldType == typeof(string))
+                yield return new CodeInstruction(OpCodes.Call, AccessTools.Method(typeof(Formatting), nameof(Formatting.CompactRisk)));
         }
     }
 }
